@@ -1,8 +1,5 @@
-using DevExpress.Data.Filtering;
 using DevExpress.DashboardCommon;
 using DevExpress.DashboardWin;
-using DevExpress.XtraBars;
-using DevExpress.XtraEditors;
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,3 @@
-using DevExpress.DataAccess.Sql;
-using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Native;
-using DevExpress.XtraEditors.Internal;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -3,7 +3,7 @@ using System;
 using System.IO;
 using MySql.Data.MySqlClient;
 using System.Data;
-using VodaPcConnection;
+using LanneVanConnection;
 #endregion
 
 namespace Dashboard_dll {

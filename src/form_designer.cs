@@ -3,19 +3,14 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.DataAccess.ConnectionParameters;
-using DevExpress.DataAccess.Excel;
-using DevExpress.DataAccess.Sql;
 using DevExpress.DashboardCommon;
 using DevExpress.DashboardWin;
-using DevExpress.DashboardWin.Native;
 using System.Xml.Linq;
 using MySql.Data.MySqlClient;
 
 using LanneVanConnection;
 using System.Data.SqlClient;
-using DevExpress.DashboardCommon.ViewModel;
 using System.Windows.Forms;
-using DevExpress.DashboardWin.Commands;
 using System.IO;
 
 namespace Dashboard_dll
