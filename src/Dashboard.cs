@@ -194,7 +194,7 @@ namespace Dashboard_dll
         public DataTable dammi_dashboard_pdv_app()
         {
             XMLDashboard c = new XMLDashboard(ip_server, nomedb, "", elenco_negozi, elenco_negozi);
-            return c.dammi_dashboard_pdv_web();
+            return c.dammi_dashboard_pdv_app();
         }
         public Boolean aggiorna_utente_dashboard_negozi(string id_operatore,string idcentro)
         {
