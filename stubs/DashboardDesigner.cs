@@ -68,8 +68,9 @@ namespace DevExpress.DashboardWin
 
         void Display()
         {
-            text.Text = dashboard.Describe(item => (item as DataDashboardItem)?.DataMember ?? "")
-                + "\r\n" + string.Join("\r\n", connections.ConvertAll(c => "connection " + c));
+            List<string> lines = connections.ConvertAll(c => "connection " + c);
+            lines.Insert(0, dashboard.Describe(item => (item as DataDashboardItem)?.DataMember ?? ""));
+            text.Text = string.Join("\r\n", lines).Trim();
         }
 
         void Save_Click(object sender, EventArgs e)
