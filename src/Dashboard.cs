@@ -146,7 +146,7 @@ namespace Dashboard_dll
             String nomi = "(";
             foreach(DataRow riga in elenco_negozi.Rows)
             {
-                nomi += "'" + riga["nomecentro"] + "',";
+                nomi += "'" + MySqlHelper.EscapeString(riga["nomecentro"] + "") + "',";
             }
             nomi = nomi.Substring(0,nomi.Length-1);
             nomi += ")";

@@ -143,6 +143,9 @@ public class DashboardTest
     public void setta_filtri_iniziali_filtra_solo_le_voci_con_filtro_e_valore()
     {
         int id = Db.vendite();
+        // Un negozio con l'apostrofo nel nome, nella lista dei negozi dell'utente.
+        Db.esegui("update daticentri set NomeCentro='Centro d''Oro' where numcodice=8");
+        Db.esegui("update dashboards_query set query=replace(query,'order by','and NomeCentro in $mag_utente$ order by')");
         Dashboard_dll.Dashboard d = Db.dashboard("12");
         DashboardViewer viewer = new DashboardViewer();
         MemoryStream stream = new MemoryStream();
@@ -152,7 +155,7 @@ public class DashboardTest
 
         d.setta_filtri_iniziali(id.ToString(), viewer, "", "", "12", "");
 
-        Assert.Equal("Vendite\r\nNegozi (Negozi1): master filter Centro Milano\r\nVuoto (Vuoto1): no master filter\r\n"
+        Assert.Equal("Vendite\r\nNegozi (Negozi1): master filter Centro d'Oro\r\nVuoto (Vuoto1): no master filter\r\n"
             + "SenzaCampo (SenzaCampo1): no master filter\r\nLibero (Libero1): no master filter", viewer.Controls[0].Text);
     }
 }
