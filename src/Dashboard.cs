@@ -70,56 +70,63 @@ namespace Dashboard_dll
                 dal = Convert.ToDateTime(dal).ToString("yyyyMMdd");
             if(al.Contains("/"))
                 al = Convert.ToDateTime(al).ToString("yyyyMMdd");
-            MySqlConnection conn = new Connessione().connect_master(ip);
-            string query = "select * from dashboard_filter where id_dashboard=@id";
-            MySqlDataAdapter adap = new MySqlDataAdapter(query, conn);
-            adap.SelectCommand.Parameters.AddWithValue("@id", id);
-            DataTable dt_filtro = new DataTable();
-            adap.Fill(dt_filtro);
-            if(dt_filtro.Rows.Count>0)
+            MySqlConnection conn = new Connessione().connect_master(ip_server);
+            try
             {
-                DataTable dt_dashboard_query = new DataTable();
-                query =  "select * from dashboards_query where id_dashboard=@id";
-                adap = new MySqlDataAdapter(query,conn);
+                string query = "select * from dashboard_filter where id_dashboard=@id";
+                MySqlDataAdapter adap = new MySqlDataAdapter(query, conn);
                 adap.SelectCommand.Parameters.AddWithValue("@id", id);
-                adap.Fill(dt_dashboard_query);
-                for (int i = 0; i < dash_viewer.Dashboard.Items.Count; i++)
+                DataTable dt_filtro = new DataTable();
+                adap.Fill(dt_filtro);
+                if(dt_filtro.Rows.Count>0)
                 {
-                    String iditem = dash_viewer.Dashboard.Items[i].Name;//nome della voce di menu
-                    DataRow[] riga_this_dashboard = dt_filtro.Select("filter_element='"+iditem.Replace("'","''")+"'");
-                    if (riga_this_dashboard.Length>0)
+                    DataTable dt_dashboard_query = new DataTable();
+                    query =  "select * from dashboards_query where id_dashboard=@id";
+                    adap = new MySqlDataAdapter(query,conn);
+                    adap.SelectCommand.Parameters.AddWithValue("@id", id);
+                    adap.Fill(dt_dashboard_query);
+                    for (int i = 0; i < dash_viewer.Dashboard.Items.Count; i++)
                     {
-                        DataDashboardItem dashitem = (DataDashboardItem)dash_viewer.Dashboard.Items[i];
-                        string datamember = dashitem.DataMember;
-                        DataRow[] riga_query = dt_dashboard_query.Select("query_name='" + (datamember ?? "").Replace("'", "''") + "'");
-                        if (riga_query.Length > 0)
+                        String iditem = dash_viewer.Dashboard.Items[i].Name;//nome della voce di menu
+                        DataRow[] riga_this_dashboard = dt_filtro.Select("filter_element='"+iditem.Replace("'","''")+"'");
+                        if (riga_this_dashboard.Length>0)
                         {
-                            query = riga_query[0]["query"] + "";
-                            query = query.Replace("$iddip$", iddip.Equals("") ? "0" : valida_id(iddip));
-                            DateTime oggi = DateTime.Now;
-                            DateTime primo_giorno_mese = new DateTime(oggi.Year, oggi.Month, 1);
-                            DateTime ultimo_giorno_mese = new DateTime(oggi.Year, oggi.Month, DateTime.DaysInMonth(oggi.Year, oggi.Month));
-                            if (dal.Equals("")) dal = primo_giorno_mese.ToString("yyyyMMdd");
-                            if (al.Equals("")) al = ultimo_giorno_mese.ToString("yyyyMMdd");
-
-                            query = query.Replace("$data_dal$", normalizza_data(dal));
-                            query = query.Replace("$data_al$", normalizza_data(al));
-                            query = query.Replace("$mag_utente$", dammi_nome_negozi());
-                            query = query.Replace("$idcentro_utente$", dammi_id_negozi());
-                            query = query.Replace("$idcentro$", valida_id(idcentro));
-                            adap = new MySqlDataAdapter(query, conn);
-                            DataTable dt = new DataTable();
-                            adap.Fill(dt);
-                            String filed = riga_this_dashboard[0]["filter_field"] + "";
-                            if (dt.Rows.Count > 0&&dt.Columns.Contains(filed) )
+                            DataDashboardItem dashitem = (DataDashboardItem)dash_viewer.Dashboard.Items[i];
+                            string datamember = dashitem.DataMember;
+                            DataRow[] riga_query = dt_dashboard_query.Select("query_name='" + (datamember ?? "").Replace("'", "''") + "'");
+                            if (riga_query.Length > 0)
                             {
-                                dash_viewer.UseNeutralFilterMode = true;
-                                dash_viewer.SetMasterFilter(dash_viewer.Dashboard.Items[i].ComponentName, new List<Object>() { "" });
-                                dash_viewer.SetMasterFilter(dash_viewer.Dashboard.Items[i].ComponentName, new List<Object>() { dt.Rows[0][filed] });
+                                query = riga_query[0]["query"] + "";
+                                query = query.Replace("$iddip$", iddip.Equals("") ? "0" : valida_id(iddip));
+                                DateTime oggi = DateTime.Now;
+                                DateTime primo_giorno_mese = new DateTime(oggi.Year, oggi.Month, 1);
+                                DateTime ultimo_giorno_mese = new DateTime(oggi.Year, oggi.Month, DateTime.DaysInMonth(oggi.Year, oggi.Month));
+                                if (dal.Equals("")) dal = primo_giorno_mese.ToString("yyyyMMdd");
+                                if (al.Equals("")) al = ultimo_giorno_mese.ToString("yyyyMMdd");
+
+                                query = query.Replace("$data_dal$", normalizza_data(dal));
+                                query = query.Replace("$data_al$", normalizza_data(al));
+                                query = query.Replace("$mag_utente$", dammi_nome_negozi());
+                                query = query.Replace("$idcentro_utente$", dammi_id_negozi());
+                                query = query.Replace("$idcentro$", valida_id(idcentro));
+                                adap = new MySqlDataAdapter(query, conn);
+                                DataTable dt = new DataTable();
+                                adap.Fill(dt);
+                                String filed = riga_this_dashboard[0]["filter_field"] + "";
+                                if (dt.Rows.Count > 0&&dt.Columns.Contains(filed) )
+                                {
+                                    dash_viewer.UseNeutralFilterMode = true;
+                                    dash_viewer.SetMasterFilter(dash_viewer.Dashboard.Items[i].ComponentName, new List<Object>() { "" });
+                                    dash_viewer.SetMasterFilter(dash_viewer.Dashboard.Items[i].ComponentName, new List<Object>() { dt.Rows[0][filed] });
+                                }
                             }
-                        }
-                    }      
+                        }      
+                    }
                 }
+            }
+            finally
+            {
+                conn.Close();
             }
         }
 

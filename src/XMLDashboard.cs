@@ -208,70 +208,76 @@ namespace Dashboard_dll {
         {
             MySqlConnection conn;
             conn = new Connessione().connect_shop(this.ipserver, this.nomedb);
-            String query = "select * from dashboards ";
-            if (!nomedashboard.Equals(""))
-                query = query + " where titolo=?titolo";
-            else if (!id_dashboard.Equals(""))
-                query = query + " where id=?id";
-
-            MySqlCommand cmd = conn.CreateCommand();
-            cmd.CommandText = query;
-            cmd.Parameters.AddWithValue("?titolo", nomedashboard);
-            cmd.Parameters.AddWithValue("?id", id_dashboard);
-
-
-            MySqlDataReader odr = cmd.ExecuteReader();
-            String nomefile = "";
-            String titolo = "";
-            DateTime data_file = DateTime.Now;
-            int filesize = 0;
-            byte[] file_content = null;
-            // If several rows match, or both arguments are empty and the query reads the whole
-            // table, each row overwrites the previous values and only the last row read is kept.
-            while (odr.Read())
+            try
             {
-                nomefile = Convert.ToString(odr["id"]);
-                filesize = Convert.ToInt32(odr["filesize"]);
-                data_file = Convert.ToDateTime(odr["data_file"]);
-                // The buffer is sized from the filesize column, not from the blob, and exactly
-                // that many bytes are read into it.
-                file_content = new byte[filesize];
-                if (!nomefile.Equals(""))
-                    odr.GetBytes(odr.GetOrdinal("filexml"), 0, file_content, 0, filesize);
-            }
-            odr.Close();
-            if (!nomefile.Equals(""))
-            {
-                // The local copy is rewritten only when it is missing or its last write time is
-                // older than data_file, so an up-to-date cache file is left untouched and no blob
-                // is written.
-                if (!File.Exists(file_path + "\\" + nomefile + ".xml") ||
-                    (File.Exists(file_path + "\\" + nomefile + ".xml") && File.GetLastWriteTime(file_path + "\\" + nomefile + ".xml") < data_file))
+                String query = "select * from dashboards ";
+                if (!nomedashboard.Equals(""))
+                    query = query + " where titolo=?titolo";
+                else if (!id_dashboard.Equals(""))
+                    query = query + " where id=?id";
+
+                MySqlCommand cmd = conn.CreateCommand();
+                cmd.CommandText = query;
+                cmd.Parameters.AddWithValue("?titolo", nomedashboard);
+                cmd.Parameters.AddWithValue("?id", id_dashboard);
+
+
+                MySqlDataReader odr = cmd.ExecuteReader();
+                String nomefile = "";
+                String titolo = "";
+                DateTime data_file = DateTime.Now;
+                int filesize = 0;
+                byte[] file_content = null;
+                // If several rows match, or both arguments are empty and the query reads the whole
+                // table, each row overwrites the previous values and only the last row read is kept.
+                while (odr.Read())
                 {
-                    MemoryStream stream = new MemoryStream(file_content);
-                    using (var fileStream = new FileStream(file_path + "\\" + nomefile + ".xml", FileMode.Create, FileAccess.Write))
+                    nomefile = Convert.ToString(odr["id"]);
+                    filesize = Convert.ToInt32(odr["filesize"]);
+                    data_file = Convert.ToDateTime(odr["data_file"]);
+                    // The buffer is sized from the filesize column, not from the blob, and exactly
+                    // that many bytes are read into it.
+                    file_content = new byte[filesize];
+                    if (!nomefile.Equals(""))
+                        odr.GetBytes(odr.GetOrdinal("filexml"), 0, file_content, 0, filesize);
+                }
+                odr.Close();
+                if (!nomefile.Equals(""))
+                {
+                    // The local copy is rewritten only when it is missing or its last write time is
+                    // older than data_file, so an up-to-date cache file is left untouched and no blob
+                    // is written.
+                    if (!File.Exists(file_path + "\\" + nomefile + ".xml") ||
+                        (File.Exists(file_path + "\\" + nomefile + ".xml") && File.GetLastWriteTime(file_path + "\\" + nomefile + ".xml") < data_file))
                     {
-                        byte[] bytesInStream = new byte[stream.Length];
-                        stream.Read(bytesInStream, 0, (int)bytesInStream.Length);
-                        fileStream.Write(bytesInStream, 0, bytesInStream.Length);
+                        MemoryStream stream = new MemoryStream(file_content);
+                        using (var fileStream = new FileStream(file_path + "\\" + nomefile + ".xml", FileMode.Create, FileAccess.Write))
+                        {
+                            byte[] bytesInStream = new byte[stream.Length];
+                            stream.Read(bytesInStream, 0, (int)bytesInStream.Length);
+                            fileStream.Write(bytesInStream, 0, bytesInStream.Length);
+                            stream.Close();
+                        }
+
                         stream.Close();
+                        stream.Dispose();
                     }
 
-                    stream.Close();
-                    stream.Dispose();
+
                 }
+                cmd.Dispose();
 
-
+                // The returned name is only the file name (id plus ".xml"), relative to file_path; an
+                // empty string means no row matched.
+                if (!nomefile.Equals(""))
+                    return nomefile + ".xml";
+                else
+                    return "";
             }
-            cmd.Dispose();
-            conn.Close();
-
-            // The returned name is only the file name (id plus ".xml"), relative to file_path; an
-            // empty string means no row matched.
-            if (!nomefile.Equals(""))
-                return nomefile + ".xml";
-            else
-                return "";
+            finally
+            {
+                conn.Close();
+            }
         }
 
         /// <summary>
@@ -290,113 +296,119 @@ namespace Dashboard_dll {
             int e_custom = (custom) ? 1 : 0;
             MySqlConnection conn;
             conn = new Connessione().connect_master(this.ipserver);
-            MySqlCommand cmd = conn.CreateCommand();
-            cmd.Parameters.AddWithValue("?titolo", titolo);
-            cmd.Parameters.AddWithValue("?tipo", tipo);
-            String id = "";
-            String query;
-            if (id_vecchia.Equals(""))
+            try
             {
-                query = "select * from dashboards where titolo=?titolo and classificazione=?tipo";
-                cmd.CommandText = query;
-                MySqlDataReader odr = cmd.ExecuteReader();
-
-                // When the title and classification match more than one row, the last one read
-                // wins and is the row that gets updated.
-                while (odr.Read())
+                MySqlCommand cmd = conn.CreateCommand();
+                cmd.Parameters.AddWithValue("?titolo", titolo);
+                cmd.Parameters.AddWithValue("?tipo", tipo);
+                String id = "";
+                String query;
+                if (id_vecchia.Equals(""))
                 {
-                    id = odr["id"].ToString();
-                }
-
-                odr.Close();
-            }
-            else
-                id = id_vecchia;
-            query = "";
-            if (id.Equals(""))
-            {
-                String max = "";
-                int? numero_inserimento = null;
-
-                if (inserimento_manuale_dashboard)
-                {
-                    // A manually inserted dashboard takes an id just below the current smallest
-                    // one. For example, min(id)=5 gives 4, and an empty table gives -1.
-                    query = "select min(id) as id from dashboards";
+                    query = "select * from dashboards where titolo=?titolo and classificazione=?tipo";
                     cmd.CommandText = query;
                     MySqlDataReader odr = cmd.ExecuteReader();
+
+                    // When the title and classification match more than one row, the last one read
+                    // wins and is the row that gets updated.
                     while (odr.Read())
                     {
-                        max = odr["id"].ToString();
-                        if (!max.Equals(""))
-                        {
-                            numero_inserimento = Convert.ToInt32(max);
-                            numero_inserimento = numero_inserimento - 1;
-
-                        }
-                        else
-                            numero_inserimento = -1;
+                        id = odr["id"].ToString();
                     }
+
                     odr.Close();
                 }
-
-
-                query = "insert into dashboards(custom,classificazione,filesize,data_file,filexml,titolo";
-                if (inserimento_manuale_dashboard)
+                else
+                    id = id_vecchia;
+                query = "";
+                if (id.Equals(""))
                 {
-                    query = query + ",id";
-                }
-                query = query + ") values('" + e_custom.ToString() + "',?tipo,'" + filesize.ToString() + "',now(),?xmlfile,?titolo";
-                if (inserimento_manuale_dashboard)
-                {
-                    query = query + ",'" + numero_inserimento.ToString() + "'";
-                }
-                query = query + ");";
-                // Only the automatic-id insert appends last_insert_id(), so ExecuteScalar returns
-                // the new id. The manual branch reads LastInsertedId instead.
-                if (!inserimento_manuale_dashboard)
-                {
-                    query = query + "select last_insert_id();";
-                }
+                    String max = "";
+                    int? numero_inserimento = null;
 
-                parametro = new MySqlParameter("?xmlfile", MySqlDbType.LongBlob, file_in_bytes.Length);
-                parametro.Value = file_in_bytes;
+                    if (inserimento_manuale_dashboard)
+                    {
+                        // A manually inserted dashboard takes an id just below the current smallest
+                        // one. For example, min(id)=5 gives 4, and an empty table gives -1.
+                        query = "select min(id) as id from dashboards";
+                        cmd.CommandText = query;
+                        MySqlDataReader odr = cmd.ExecuteReader();
+                        while (odr.Read())
+                        {
+                            max = odr["id"].ToString();
+                            if (!max.Equals(""))
+                            {
+                                numero_inserimento = Convert.ToInt32(max);
+                                numero_inserimento = numero_inserimento - 1;
+
+                            }
+                            else
+                                numero_inserimento = -1;
+                        }
+                        odr.Close();
+                    }
 
 
-                cmd.CommandText = query;
-                cmd.Parameters.Add(parametro);
+                    query = "insert into dashboards(custom,classificazione,filesize,data_file,filexml,titolo";
+                    if (inserimento_manuale_dashboard)
+                    {
+                        query = query + ",id";
+                    }
+                    query = query + ") values('" + e_custom.ToString() + "',?tipo,'" + filesize.ToString() + "',now(),?xmlfile,?titolo";
+                    if (inserimento_manuale_dashboard)
+                    {
+                        query = query + ",'" + numero_inserimento.ToString() + "'";
+                    }
+                    query = query + ");";
+                    // Only the automatic-id insert appends last_insert_id(), so ExecuteScalar returns
+                    // the new id. The manual branch reads LastInsertedId instead.
+                    if (!inserimento_manuale_dashboard)
+                    {
+                        query = query + "select last_insert_id();";
+                    }
 
-                if (!inserimento_manuale_dashboard)
-                {
-                    id = cmd.ExecuteScalar().ToString();
+                    parametro = new MySqlParameter("?xmlfile", MySqlDbType.LongBlob, file_in_bytes.Length);
+                    parametro.Value = file_in_bytes;
+
+
+                    cmd.CommandText = query;
+                    cmd.Parameters.Add(parametro);
+
+                    if (!inserimento_manuale_dashboard)
+                    {
+                        id = cmd.ExecuteScalar().ToString();
+                    }
+                    else
+                    {
+
+                        cmd.ExecuteScalar();
+                        id = cmd.LastInsertedId.ToString();
+
+                    }
+                    flag = true;
                 }
                 else
-                {
+                {// Update esistente
+                    // The title and classification of an existing row are kept. Only custom, size,
+                    // timestamp and content change, and data_file is set to now() so cached copies
+                    // become stale.
+                    query = "update dashboards set custom=" + e_custom.ToString() + ",filesize=" + filesize.ToString() + ",data_file=now(),filexml=?xmlfile where id=?id";
+                    parametro = new MySqlParameter("?xmlfile", MySqlDbType.LongBlob, file_in_bytes.Length);
+                    parametro.Value = file_in_bytes;
+                    cmd.Parameters.Add(parametro);
+                    cmd.Parameters.AddWithValue("?id", id);
+                    cmd.CommandText = query;
+                    cmd.ExecuteNonQuery();
 
-                    cmd.ExecuteScalar();
-                    id = cmd.LastInsertedId.ToString();
-
+                    flag = true;
                 }
-                flag = true;
-            }
-            else
-            {// Update esistente
-                // The title and classification of an existing row are kept. Only custom, size,
-                // timestamp and content change, and data_file is set to now() so cached copies
-                // become stale.
-                query = "update dashboards set custom=" + e_custom.ToString() + ",filesize=" + filesize.ToString() + ",data_file=now(),filexml=?xmlfile where id=?id";
-                parametro = new MySqlParameter("?xmlfile", MySqlDbType.LongBlob, file_in_bytes.Length);
-                parametro.Value = file_in_bytes;
-                cmd.Parameters.Add(parametro);
-                cmd.Parameters.AddWithValue("?id", id);
-                cmd.CommandText = query;
-                cmd.ExecuteNonQuery();
 
-                flag = true;
+                return id;
             }
-            conn.Close();
-
-            return id;
+            finally
+            {
+                conn.Close();
+            }
 
         }
 
@@ -408,43 +420,56 @@ namespace Dashboard_dll {
         {
             Boolean flag = false;
             MySqlConnection conn = new Connessione().connect_master(ipserver);
-            MySqlCommand cmd = conn.CreateCommand();
-            String query = "select id from dashboards where titolo=?titolo";
-            cmd.CommandText = query;
-            cmd.Parameters.AddWithValue("?titolo", titolo);
-            MySqlDataReader odr = cmd.ExecuteReader();
-            String id = "";
-            while (odr.Read())
+            try
             {
-                id = odr["id"]?.ToString() ?? "";
+                MySqlCommand cmd = conn.CreateCommand();
+                String query = "select id from dashboards where titolo=?titolo";
+                cmd.CommandText = query;
+                cmd.Parameters.AddWithValue("?titolo", titolo);
+                MySqlDataReader odr = cmd.ExecuteReader();
+                String id = "";
+                while (odr.Read())
+                {
+                    id = odr["id"]?.ToString() ?? "";
+                }
+                odr.Close();
+                // Any matching row, whatever its classification, makes the title count as existing.
+                if (!id.Equals(""))
+                {
+                    flag = true;
+                }
+                return flag;
             }
-            odr.Close();
-            // Any matching row, whatever its classification, makes the title count as existing.
-            if (!id.Equals(""))
+            finally
             {
-                flag = true;
+                conn.Close();
             }
-            return flag;
         }
 
         public DataTable dammi_dashboard(String tipo, String id)
         {
             DataTable dati = new DataTable();
             MySqlConnection conn = new Connessione().connect_shop(ipserver, nomedb);
-            String query = "select * from dashboards";
-            // Either filter may be empty. The second condition uses "where" or "and" depending on
-            // whether the first one was added.
-            if (!tipo.Equals(""))
-                query = query + " where classificazione=?tipo";
-            if (!id.Equals(""))
-                query = query + (tipo.Equals("") ? " where" : " and") + " id=?id";
-            MySqlDataAdapter adattatore = new MySqlDataAdapter(query, conn);
-            // Both parameters are always added. Whichever one the query does not reference has no
-            // effect.
-            adattatore.SelectCommand.Parameters.AddWithValue("?tipo", tipo);
-            adattatore.SelectCommand.Parameters.AddWithValue("?id", id);
-            adattatore.Fill(dati);
-            conn.Close();
+            try
+            {
+                String query = "select * from dashboards";
+                // Either filter may be empty. The second condition uses "where" or "and" depending on
+                // whether the first one was added.
+                if (!tipo.Equals(""))
+                    query = query + " where classificazione=?tipo";
+                if (!id.Equals(""))
+                    query = query + (tipo.Equals("") ? " where" : " and") + " id=?id";
+                MySqlDataAdapter adattatore = new MySqlDataAdapter(query, conn);
+                // Both parameters are always added. Whichever one the query does not reference has no
+                // effect.
+                adattatore.SelectCommand.Parameters.AddWithValue("?tipo", tipo);
+                adattatore.SelectCommand.Parameters.AddWithValue("?id", id);
+                adattatore.Fill(dati);
+            }
+            finally
+            {
+                conn.Close();
+            }
             return dati;
 
         }
@@ -453,14 +478,20 @@ namespace Dashboard_dll {
         {
             DataTable dati = new DataTable();
             MySqlConnection conn = new Connessione().connect_shop(ipserver, nomedb);
-            String query = "select * from dashboards_query ";
-            // An empty id returns the queries of every dashboard.
-            if (!id.Equals(""))
-                query = query + "where id_dashboard=?id";
-            MySqlDataAdapter adattatore = new MySqlDataAdapter(query, conn);
-            adattatore.SelectCommand.Parameters.AddWithValue("?id", id);
-            adattatore.Fill(dati);
-            conn.Close();
+            try
+            {
+                String query = "select * from dashboards_query ";
+                // An empty id returns the queries of every dashboard.
+                if (!id.Equals(""))
+                    query = query + "where id_dashboard=?id";
+                MySqlDataAdapter adattatore = new MySqlDataAdapter(query, conn);
+                adattatore.SelectCommand.Parameters.AddWithValue("?id", id);
+                adattatore.Fill(dati);
+            }
+            finally
+            {
+                conn.Close();
+            }
             return dati;
         }
 
@@ -468,46 +499,52 @@ namespace Dashboard_dll {
         {
             MySqlConnection conn;
             conn = new Connessione().connect_shop(this.ipserver, this.nomedb);
-            String query = "select * from dashboards ";
-            // The selection works as in carica_dashboard: the title takes precedence over the id,
-            // and with neither, all rows are read and the last one is kept.
-            if (!nomedashboard.Equals(""))
-                query = query + " where titolo=?titolo";
-            else if (!id_dashboard.Equals(""))
-                query = query + " where id=?id";
-
-            MySqlCommand cmd = conn.CreateCommand();
-            cmd.CommandText = query;
-            cmd.Parameters.AddWithValue("?titolo", nomedashboard);
-            cmd.Parameters.AddWithValue("?id", id_dashboard);
-
-
-            MySqlDataReader odr = cmd.ExecuteReader();
-            String nomefile = "";
-            String titolo = "";
-            DateTime data_file = DateTime.Now;
-            int filesize = 0;
-            byte[] file_content = null;
-            while (odr.Read())
+            try
             {
-                nomefile = Convert.ToString(odr["id"]);
-                filesize = Convert.ToInt32(odr["filesize"]);
-                data_file = Convert.ToDateTime(odr["data_file"]);
-                file_content = new byte[filesize];
-                if (!nomefile.Equals(""))
-                    odr.GetBytes(odr.GetOrdinal("filexml"), 0, file_content, 0, filesize);
-            }
-            odr.Close();
-         
-            cmd.Dispose();
-            conn.Close();
+                String query = "select * from dashboards ";
+                // The selection works as in carica_dashboard: the title takes precedence over the id,
+                // and with neither, all rows are read and the last one is kept.
+                if (!nomedashboard.Equals(""))
+                    query = query + " where titolo=?titolo";
+                else if (!id_dashboard.Equals(""))
+                    query = query + " where id=?id";
 
-            // Returns null when no row matched, otherwise the blob trimmed to filesize bytes,
-            // without touching the local cache.
-            if (!nomefile.Equals(""))
-                return file_content;
-            else
-                return null;
+                MySqlCommand cmd = conn.CreateCommand();
+                cmd.CommandText = query;
+                cmd.Parameters.AddWithValue("?titolo", nomedashboard);
+                cmd.Parameters.AddWithValue("?id", id_dashboard);
+
+
+                MySqlDataReader odr = cmd.ExecuteReader();
+                String nomefile = "";
+                String titolo = "";
+                DateTime data_file = DateTime.Now;
+                int filesize = 0;
+                byte[] file_content = null;
+                while (odr.Read())
+                {
+                    nomefile = Convert.ToString(odr["id"]);
+                    filesize = Convert.ToInt32(odr["filesize"]);
+                    data_file = Convert.ToDateTime(odr["data_file"]);
+                    file_content = new byte[filesize];
+                    if (!nomefile.Equals(""))
+                        odr.GetBytes(odr.GetOrdinal("filexml"), 0, file_content, 0, filesize);
+                }
+                odr.Close();
+         
+                cmd.Dispose();
+
+                // Returns null when no row matched, otherwise the blob trimmed to filesize bytes,
+                // without touching the local cache.
+                if (!nomefile.Equals(""))
+                    return file_content;
+                else
+                    return null;
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
     }
 }

@@ -153,8 +153,13 @@ public class DashboardTest
         stream.Position = 0;
         viewer.LoadDashboard(stream);
 
+        MySql.Data.MySqlClient.MySqlConnection.ClearAllPools();
+        int connessioni = Db.connessioni();
+
+        d.setta_filtri_iniziali(id.ToString(), viewer, "", "", "12", "");
         d.setta_filtri_iniziali(id.ToString(), viewer, "", "", "12", "");
 
+        Assert.InRange(Db.connessioni(), 0, connessioni);
         Assert.Equal("Vendite\r\nNegozi (Negozi1): master filter Centro d'Oro\r\nVuoto (Vuoto1): no master filter\r\n"
             + "SenzaCampo (SenzaCampo1): no master filter\r\nLibero (Libero1): no master filter", viewer.Controls[0].Text);
     }

@@ -51,6 +51,15 @@ static class Db
         }
     }
 
+    /// <summary>
+    /// Le connessioni dell'utente di prova aperte sul server. Dopo MySqlConnection.ClearAllPools()
+    /// una connessione che la libreria non chiude ne fa aprire un'altra e il conto cresce.
+    /// </summary>
+    public static int connessioni()
+    {
+        return Convert.ToInt32(tabella("select count(*) from information_schema.processlist where user=@p0", ConfigurationManager.AppSettings["db_user"]).Rows[0][0]);
+    }
+
     /// <summary>Svuota il master e ricrea negozio_prova, con due centri che vi puntano.</summary>
     public static void svuota()
     {

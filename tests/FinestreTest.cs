@@ -183,6 +183,8 @@ public class FinestreTest
         string file = Db.file(Db.xml("Nuova"));
         using (Form_config f = config())
         {
+            MySql.Data.MySqlClient.MySqlConnection.ClearAllPools();
+            int connessioni = Db.connessioni();
             foreach (string titolo in new[] { "Nuova", "Altra" })
             {
                 string id = titolo == "Nuova" ? "-1" : "-2";
@@ -193,6 +195,7 @@ public class FinestreTest
                     Finestre.rispondi(() => Finestre.premi(f, "btCarica"), "Yes", "OK"));
             }
             Assert.Equal(new[] { "Seleziona", "Altra", "Nuova" }, titoli(f, "cmbDashboards"));
+            Assert.InRange(Db.connessioni(), 0, connessioni);
         }
         Assert.Equal(new[] { "-2 Altra H", "-1 Nuova H" }, Db.tabella("select concat(id,' ',titolo,' ',classificazione) from dashboards order by id").Rows.Cast<DataRow>().Select(r => r[0]));
         Assert.Equal(File.ReadAllBytes(file), (byte[])Db.tabella("select filexml from dashboards where id=-1").Rows[0][0]);
