@@ -210,9 +210,9 @@ namespace Dashboard_dll
         }
         public XDocument dammi_documento_xml(String entry_point,String dal,String al,string iddip,string idcentro)
         {
-            if(dal.Contains("/"))
+            if(dal != null && dal.Contains("/"))
                 dal = Convert.ToDateTime(dal).ToString("yyyyMMdd");
-            if(al.Contains("/"))
+            if(al != null && al.Contains("/"))
                 al = Convert.ToDateTime(al).ToString("yyyyMMdd");
             //prelevo le query
             DataTable dt = dammi_query_dashboard(entry_point);

@@ -104,13 +104,20 @@ public class DashboardTest
         Dashboard_dll.Dashboard d = new Dashboard_dll.Dashboard(Db.server + ":3306", Db.master, "12", Db.negozi());
         CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
         Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
-        XDocument doc;
-        try { doc = d.dammi_documento_xml(id.ToString(), "01/02/2024", "29/02/2024", "12", "7"); }
+        XDocument doc, senza_date;
+        try
+        {
+            doc = d.dammi_documento_xml(id.ToString(), "01/02/2024", "29/02/2024", "12", "7");
+            senza_date = d.dammi_documento_xml(id.ToString(), null, null, null, null);
+        }
         finally { Thread.CurrentThread.CurrentCulture = cultura; }
 
         Assert.Equal(new[] { "select 12,20240201,20240229,('Centro Roma','Centro Milano'),(7,8),7 from premi where id in (select id from negozio_prova.premi where target=1 and visibile='SI')", "vecchia" },
             doc.Descendants("Sql").Select(s => s.Value));
         Assert.Equal(new[] { Db.server, "3306", Db.master }, new[] { "server", "Port", "Database" }.Select(n => (string)parametro(doc, n).Attribute("Value")));
+        // Date nulle: oggi.
+        string oggi = DateTime.Now.ToString("yyyyMMdd");
+        Assert.StartsWith("select 0," + oggi + "," + oggi + ",", senza_date.Descendants("Sql").First().Value);
     }
 
     [Fact]
