@@ -155,15 +155,16 @@ namespace Dashboard_dll {
 
                 conn = new Connessione().connect_master(this.ipserver);
                 MySqlCommand cmd = conn.CreateCommand();
+                cmd.Transaction = conn.BeginTransaction();
                 cmd.Parameters.AddWithValue("?id_operatore", id_operatore);
-                // The operator's store list is fully rebuilt: old rows are deleted first, then
-                // reinserted from the centre's enabled points of sale.
+                // The operator's store list is fully rebuilt in one transaction: old rows are
+                // deleted first, then reinserted from the centre's enabled points of sale.
                 String query = "delete from dashboard_utenti_negozi where id_operatore=?id_operatore;";
                 cmd.CommandText = query;
                 cmd.ExecuteNonQuery();
 
-                // The delete counts as success on its own. A failure in the insert or update below
-                // returns false, with the operator's old rows already gone.
+                // A failure in the insert or update below rolls the delete back and returns false,
+                // so the operator keeps the old rows.
                 flag = true;
                 try
                 {
@@ -176,11 +177,13 @@ namespace Dashboard_dll {
                     query = "update dashboard_utenti_negozi as d join daticentri as d2 on d.numcodice=d2.numcodice set d.magazzino=d2.NomeCentro where d.id_operatore=?id_operatore";
                     cmd.CommandText = query;
                     cmd.ExecuteNonQuery();
+                    cmd.Transaction.Commit();
 
                 }
                 catch (Exception err)
                 {
                     flag = false;
+                    cmd.Transaction.Rollback();
                 }
 
             }

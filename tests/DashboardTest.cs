@@ -82,13 +82,14 @@ public class DashboardTest
         Db.esegui("insert into dashboard_utenti_negozi values (5,99,'vecchio'),(6,7,'altro operatore')");
         Dashboard_dll.Dashboard d = Db.dashboard("");
 
-        Assert.True(d.aggiorna_utente_dashboard_negozi("5", "7"));
-        Assert.Equal(new[] { "5 7 Centro Roma", "5 8 Centro Milano", "6 7 altro operatore" },
-            Db.tabella("select concat(id_operatore,' ',numcodice,' ',magazzino) as r from dashboard_utenti_negozi order by id_operatore, numcodice").Rows.Cast<DataRow>().Select(r => r["r"]));
+        Func<object[]> righe = () => Db.tabella("select concat(id_operatore,' ',numcodice,' ',magazzino) as r from dashboard_utenti_negozi order by id_operatore, numcodice").Rows.Cast<DataRow>().Select(r => r["r"]).ToArray();
 
-        // Un centro che non è nella tabella dei negozi: le righe si cancellano comunque.
+        Assert.True(d.aggiorna_utente_dashboard_negozi("5", "7"));
+        Assert.Equal(new[] { "5 7 Centro Roma", "5 8 Centro Milano", "6 7 altro operatore" }, righe());
+
+        // Un centro che non è nella tabella dei negozi: l'inserimento fallisce e la cancellazione si annulla.
         Assert.False(d.aggiorna_utente_dashboard_negozi("5", "42"));
-        Assert.Equal(new object[] { 6 }, Db.tabella("select id_operatore from dashboard_utenti_negozi").Rows.Cast<DataRow>().Select(r => r[0]));
+        Assert.Equal(new[] { "5 7 Centro Roma", "5 8 Centro Milano", "6 7 altro operatore" }, righe());
     }
 
     static XElement parametro(XDocument doc, string nome)
