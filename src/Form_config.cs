@@ -171,13 +171,13 @@ namespace Dashboard_dll
 
 
                                 // The lists are reloaded so both combos include the new dashboard.
-                                // The type combo is then set to index 0, which is "G" rather than
-                                // an empty value.
+                                // The type combo is then cleared, so the next upload needs a type
+                                // picked again.
                                 carica_dashboard();
                                 txt_titolo.Text = "";
                                 // This runs only after a successful write. On failure the inputs
                                 // are kept so the user can retry.
-                                combo_tipo.SelectedIndex = 0;
+                                combo_tipo.SelectedIndex = -1;
                                 txt_file_carica.Text = "";
                             }
                             catch (Exception ex)
