@@ -130,7 +130,8 @@ namespace Dashboard_dll
 
         /// <summary>
         /// This builds the dashboard XML with the form's dates, employee and store, and loads it
-        /// into the designer. An empty id only shows a warning and moves focus to the id box.
+        /// into the designer. An empty id, or one with no stored dashboard, only shows a warning and
+        /// moves focus to the id box.
         /// </summary>
         private void bt_scarica_xml_dll_Click(object sender, EventArgs e)
         {
@@ -151,6 +152,12 @@ namespace Dashboard_dll
                 Dashboard dash = new Dashboard(host, db, iddip,elenco_negozi);
                 XDocument oDoc = dash.dammi_documento_xml(id_dashboard, data_dal, data_al, iddip, idcentro);
                 
+                if (oDoc == null)
+                {
+                    MessageBox.Show("DASHBOARD CON ID " + id_dashboard + " NON TROVATA.", "ATTENZIONE", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    txt_iddashboard.Focus();
+                    return;
+                }
                 // Save leaves the stream at its end, so the position is reset to 0 below or the
                 // designer would read nothing.
                 Stream outputXmlStream = new MemoryStream();

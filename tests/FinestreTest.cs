@@ -80,12 +80,17 @@ public class FinestreTest
     }
 
     [Fact]
-    public void designer_senza_id_avvisa_e_porta_sull_id()
+    public void designer_senza_id_o_con_id_assente_avvisa_e_porta_sull_id()
     {
         using (Form_designer f = designer())
         {
             Assert.Equal(new[] { "ATTENZIONE: E' NECESSARIO INSERIRE UN ID RELATIVO ALLA DASHBOARD DA SCARICARE." },
                 Finestre.rispondi(() => Finestre.premi(f, "bt_scarica_xml_dll"), "OK"));
+            Assert.Same(Finestre.trova<TextBox>(f, "txt_iddashboard"), f.ActiveControl);
+
+            Finestre.trova<TextBox>(f, "txt_iddashboard").Text = "999";
+            Finestre.trova<TextBox>(f, "txt_iddip").Focus();
+            Assert.Equal(new[] { "ATTENZIONE: DASHBOARD CON ID 999 NON TROVATA." }, Finestre.rispondi(() => Finestre.premi(f, "bt_scarica_xml_dll"), "OK"));
             Assert.Same(Finestre.trova<TextBox>(f, "txt_iddashboard"), f.ActiveControl);
         }
     }
